@@ -1,0 +1,7 @@
+namespace Online_Mobile_Store.Models
+{
+    public interface IUser
+    {
+        void save(User u);
+    }
+}
