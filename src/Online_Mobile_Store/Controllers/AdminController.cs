@@ -75,7 +75,7 @@ namespace Online_Mobile_Store.Controllers
         public ActionResult AddProducts(Product p)
         {
             HttpPostedFileBase ms = Request.Files[0];
-            ms.SaveAs(Server.MapPath("~\\Images\\" + ms.FileName));
+            ms.SaveAs(Server.MapPath("~/Images/" + ms.FileName));
             p.p_image = "~/Images/" + ms.FileName;
             ip.AddProducts(p);
             return RedirectToAction("AdminPanel");

@@ -1,0 +1,1 @@
+<%@ Application Inherits="Online_Mobile_Store.MvcApplication" Language="C#" %>
