@@ -12,7 +12,7 @@ sed "s|@PORT@|$PORT|; s|@FASTCGI_PORT@|$FASTCGI_PORT|; s|@SITE@|$site|" nginx.co
 fastcgi-mono-server4 /applications=/:"$site" /socket=tcp:127.0.0.1:$FASTCGI_PORT > run/fastcgi.log 2>&1 &
 fastcgi=$!
 nginx -p "$PWD/run" -c "$PWD/run/nginx.conf" -g 'daemon off;' > run/nginx.log 2>&1 &
-trap "kill $fastcgi $!" EXIT
+trap "kill $fastcgi $!; wait" EXIT
 trap exit INT TERM
 echo "Serving http://127.0.0.1:$PORT/"
 wait
