@@ -75,19 +75,18 @@ namespace System.Data.Entity
         // Rows read from the table again, so that what other contexts saved meanwhile stays; a new row takes the next Id.
         internal override int Save()
         {
-            var table = Read();
-            int next = table.Select(Id).DefaultIfEmpty().Max();
             var changed = loaded.Keys.Where(row => !rows.Contains(row) || Json(row) != loaded[row]).ToList();
             var added = rows.Except(loaded.Keys).ToList();
+            if (changed.Count + added.Count == 0)
+                return 0;
+            var table = Read();
+            int next = table.Select(Id).DefaultIfEmpty().Max();
             table.RemoveAll(row => changed.Any(c => Id(c) == Id(row)));
             foreach (var row in added)
                 IdProperty.SetValue(row, ++next);
             table.AddRange(rows.Intersect(changed).Concat(added));
-            if (changed.Count + added.Count > 0)
-            {
-                Directory.CreateDirectory(Path.GetDirectoryName(file));
-                File.WriteAllText(file, Json(table.OrderBy(Id)));
-            }
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.WriteAllText(file, Json(table.OrderBy(Id)));
             Snapshot();
             return changed.Count + added.Count;
         }
