@@ -40,7 +40,6 @@ namespace Ninject.Web.Common
         public void Dispose() { }
     }
 
-    // Nothing here is scoped to a request or injected into the application, so these have nothing to do.
     public class OnePerRequestHttpModule : IHttpModule
     {
         public void Init(HttpApplication application) { }

@@ -1,6 +1,7 @@
 using Online_Mobile_Store.Models;
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;
@@ -8,6 +9,7 @@ using System.Data.Entity;
 
 namespace Online_Mobile_Store.Controllers
 {
+    [Authorize]
     public class AdminController : Controller
     {
         IProducts ip;
@@ -75,8 +77,14 @@ namespace Online_Mobile_Store.Controllers
         public ActionResult AddProducts(Product p)
         {
             HttpPostedFileBase ms = Request.Files[0];
-            ms.SaveAs(Server.MapPath("~/Images/" + ms.FileName));
-            p.p_image = "~/Images/" + ms.FileName;
+            string name = Path.GetFileName(ms.FileName);
+            if (!new[] { ".jpg", ".jpeg", ".png", ".gif" }.Contains(Path.GetExtension(name).ToLower()))
+            {
+                ModelState.AddModelError("picture", "Only .jpg, .jpeg, .png or .gif pictures");
+                return View(p);
+            }
+            ms.SaveAs(Server.MapPath("~/Images/" + name));
+            p.p_image = "~/Images/" + name;
             ip.AddProducts(p);
             return RedirectToAction("AdminPanel");
         }

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Web;
 using System.Web.Mvc;
+using System.Web.Security;
 namespace Online_Mobile_Store.Controllers
 {
     public class UsersController : Controller
@@ -66,6 +67,7 @@ namespace Online_Mobile_Store.Controllers
                    user.A_Email == email && user.A_Password == password);
                     if (ag != null)
                     {
+                        FormsAuthentication.SetAuthCookie(email, false);
 
                         return RedirectToAction("AdminPanel", "Admin");
 
