@@ -37,9 +37,7 @@ namespace Online_Mobile_Store.Controllers
         {
         
 
-                List<Product> p = new List<Product>();
-
-                p = db.Products.Where(x => x.P_Name.StartsWith(term)).ToList();
+                List<Product> p = db.Products.Where(x => x.P_Name.StartsWith(term)).ToList();
                 return View(p);
             }
         }

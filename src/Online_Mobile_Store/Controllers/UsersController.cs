@@ -94,7 +94,7 @@ namespace Online_Mobile_Store.Controllers
         {
             string un = Request["chkUname"];
             User u = db.Users.SingleOrDefault(x => x.U_Name == un);
-            if ((u == null))
+            if (u == null)
             {
                 return Json(false, JsonRequestBehavior.AllowGet);
             }
